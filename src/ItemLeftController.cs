@@ -1,0 +1,195 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Buy panel for one stocked good: it shows the good's data and lets the player choose a quantity,
+/// whose cost and space Huatiao shows.
+/// </summary>
+public class ItemLeftController : MonoBehaviour
+{
+    public ItemData dataInThis;
+
+    public GameObject tupian;
+    public GameObject itemName;
+    public GameObject spaceText;
+    public GameObject moneyText;
+    public GameObject numberText;
+    public GameObject goumaishuliangText;
+    public GameObject junjiaText;
+    public GameObject Slider;
+    public GameObject itemLeft;
+    public GameObject qiannowText;
+    public GameObject cangkuText;
+    public GameObject junjiaShuomingText;
+    public GameObject rightSlider;
+    public GameObject back;
+
+    private Slider slider;
+    private ReadCSV ui_csv = new ReadCSV();
+
+    // Use this for initialization
+    void Start()
+    {
+
+        ui_csv.ReadCsv("ui");
+        junjiaShuomingText.GetComponent<Text>().text = ui_csv.GetDataByIdAndName(601, "statement");
+
+        // Hidden until DisplayItem gets a good with stock.
+        itemLeft.SetActive(false);
+        slider = Slider.GetComponent<Slider>();
+    }
+
+    public void RightSliderGuiLing()
+    {
+        rightSlider.GetComponent<Scrollbar>().value = 1;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // GameObject.Find sees only active objects, so Q triggers the back button only while no
+        // active TextBG exists.
+        if (!GameObject.Find("TextBG") && Input.GetKeyDown(KeyCode.Q)) 
+        {
+            back.GetComponent<Button>().onClick.Invoke();
+
+        }
+        if (dataInThis != null && dataInThis.itemNumber > 0 && itemLeft.activeSelf)
+        {
+            if (Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.D))
+            {
+                // Holding A or D moves the slider about 34 units per second at full axis, about
+                // 0.57 per frame at 60 fps. The slider clamps to its range.
+                slider.value += Input.GetAxis("Horizontal") * Time.deltaTime * 34f;
+            }
+            // The press frame also adds one whole step, so a tap moves at least one.
+            if (Input.GetKeyDown(KeyCode.A))
+            {
+                slider.value--;
+            }
+            if (Input.GetKeyDown(KeyCode.D))
+            {
+                slider.value++;
+            }
+        }
+    }
+
+    public void MaxButton()
+    {
+        if (itemLeft.activeSelf)
+        {
+            // Only runs with a positive price, so the division has a nonzero divisor; otherwise
+            // the slider value is left as is.
+            if (dataInThis.itemSellPrice > 0)
+            {
+                int a = Mathf.CeilToInt(GameData.GetInstance().Money / dataInThis.itemSellPrice);
+                int b = Mathf.CeilToInt(GameData.GetInstance().StorageFree / dataInThis.itemSpace);
+                // Takes the smaller of the affordable and storable counts. The slider then clamps
+                // this to maxValue, the stock.
+                Slider.GetComponent<Slider>().value = Mathf.Min(a, b);
+            }
+        }
+        else { Slider.GetComponent<Slider>().value = 0; }
+    }
+
+    public void DisplayItem()
+    {
+        if (dataInThis == null || dataInThis.itemNumber <= 0)
+        {
+            itemLeft.SetActive(false);
+        }
+        else
+        {
+            itemLeft.SetActive(true);
+            tupian.GetComponent<Image>().sprite = (Resources.Load("Images/items/" + dataInThis.itemImageName, typeof(Sprite)) as Sprite);
+            itemName.GetComponent<Text>().text = dataInThis.itemName;
+            spaceText.GetComponent<Text>().text = dataInThis.itemSpace.ToString();
+            moneyText.GetComponent<Text>().text = dataInThis.itemSellPrice.ToString();
+            numberText.GetComponent<Text>().text = dataInThis.itemNumber.ToString();
+
+            //清空slide
+            Slider.GetComponent<Slider>().value = 0;
+            //设置slider的最大值
+            Slider.GetComponent<Slider>().maxValue = dataInThis.itemNumber;
+
+
+            //计算该物品的卖出均价
+            if (dataInThis.index == 1)
+            {
+                // index picks the storage list for the average. Other index values, or an itemID
+                // not in the list, leave the previous average text in place.
+                for (int i = 0; i < ItemListData.listVegetableInStorage.Count; i++)
+                {
+                    //找到该物品对象
+                    if (ItemListData.listVegetableInStorage[i].itemID == dataInThis.itemID)
+                    {
+                        int a = 0;
+                        //防止除数为0
+                        if (ItemListData.listVegetableInStorage[i].itemNumber > 0)
+                        {
+                            // The cast truncates, so 62.5 shows as 62.
+                            a = (int)ItemListData.listVegetableInStorage[i].JunJia;
+                            junjiaText.GetComponent<Text>().text = a.ToString();
+                        }
+                        else
+                        {
+                            junjiaText.GetComponent<Text>().text = 0.ToString();
+                        }
+                    }
+                }
+            }
+            else if (dataInThis.index == 2)
+            {
+                for (int i = 0; i < ItemListData.listZaHuoInStorage.Count; i++)
+                {
+                    //找到该物品对象
+                    if (ItemListData.listZaHuoInStorage[i].itemID == dataInThis.itemID)
+                    {
+                        int a = 0;
+                        //防止除数为0
+                        if (ItemListData.listZaHuoInStorage[i].itemNumber > 0)
+                        {
+                            a = (int)ItemListData.listZaHuoInStorage[i].JunJia;
+                            junjiaText.GetComponent<Text>().text = a.ToString();
+                        }
+                        else
+                        {
+                            junjiaText.GetComponent<Text>().text = 0.ToString();
+                        }
+                    }
+                }
+            }
+            else if (dataInThis.index == 3)
+            {
+                for (int i = 0; i < ItemListData.listGuDongInStorage.Count; i++)
+                {
+                    //找到该物品对象
+                    if (ItemListData.listGuDongInStorage[i].itemID == dataInThis.itemID)
+                    {
+                        int a = 0;
+                        //防止除数为0
+                        if (ItemListData.listGuDongInStorage[i].itemNumber > 0)
+                        {
+                            a = (int)ItemListData.listGuDongInStorage[i].JunJia;
+                            junjiaText.GetComponent<Text>().text = a.ToString();
+                        }
+                        else
+                        {
+                            junjiaText.GetComponent<Text>().text = 0.ToString();
+                        }
+                    }
+                }
+            }
+        }
+
+    }
+
+    public void Huatiao()
+    {
+        // Slider.value is a float. For example, 3 at price 25 and space 2 shows cost 75 and space
+        // 6.
+        goumaishuliangText.GetComponent<Text>().text = Slider.GetComponent<Slider>().value.ToString();
+        qiannowText.GetComponent<Text>().text = (Slider.GetComponent<Slider>().value * dataInThis.itemSellPrice).ToString();
+        cangkuText.GetComponent<Text>().text = (Slider.GetComponent<Slider>().value * dataInThis.itemSpace).ToString();
+    }
+}
