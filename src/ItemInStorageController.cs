@@ -18,8 +18,7 @@ public class ItemInStorageController : MonoBehaviour
         number.GetComponent<Text>().text = dataInThis.itemNumber.ToString();
         spacetext.GetComponent<Text>().text = dataInThis.itemSpace.ToString();
         // The cast truncates the average, so 62.5 shows as 62.
-        int a = (int)dataInThis.JunJia;
-        goumaijunjiatext.GetComponent<Text>().text = a.ToString();
+        goumaijunjiatext.GetComponent<Text>().text = ((int)dataInThis.JunJia).ToString();
 
         // The sprite is null if no Sprite exists at this Resources path.
         image.GetComponent<Image>().sprite = (Resources.Load("Images/items/" + dataInThis.itemImageName, typeof(Sprite)) as Sprite);

@@ -110,17 +110,15 @@ public class ItemLeftSellController : MonoBehaviour
                     //找到该物品对象
                     if (ItemListData.listVegetableInStorage[i].itemID == dataInThis.itemID)
                     {
-                        int a = 0;
                         //防止除数为0
                         if (ItemListData.listVegetableInStorage[i].itemNumber > 0)
                         {
                             // The cast truncates, so 62.5 shows as 62.
-                            a = (int)ItemListData.listVegetableInStorage[i].JunJia;
-                            junjiaText.GetComponent<Text>().text = a.ToString();
+                            junjiaText.GetComponent<Text>().text = ((int)ItemListData.listVegetableInStorage[i].JunJia).ToString();
                         }
                         else
                         {
-                            junjiaText.GetComponent<Text>().text = 0.ToString();
+                            junjiaText.GetComponent<Text>().text = "0";
                         }
                     }
                 }
@@ -132,16 +130,14 @@ public class ItemLeftSellController : MonoBehaviour
                     //找到该物品对象
                     if (ItemListData.listZaHuoInStorage[i].itemID == dataInThis.itemID)
                     {
-                        int a = 0;
                         //防止除数为0
                         if (ItemListData.listZaHuoInStorage[i].itemNumber > 0)
                         {
-                            a = (int)ItemListData.listZaHuoInStorage[i].JunJia;
-                            junjiaText.GetComponent<Text>().text = a.ToString();
+                            junjiaText.GetComponent<Text>().text = ((int)ItemListData.listZaHuoInStorage[i].JunJia).ToString();
                         }
                         else
                         {
-                            junjiaText.GetComponent<Text>().text = 0.ToString();
+                            junjiaText.GetComponent<Text>().text = "0";
                         }
                     }
                 }
@@ -153,16 +149,14 @@ public class ItemLeftSellController : MonoBehaviour
                     //找到该物品对象
                     if (ItemListData.listGuDongInStorage[i].itemID == dataInThis.itemID)
                     {
-                        int a = 0;
                         //防止除数为0
                         if (ItemListData.listGuDongInStorage[i].itemNumber > 0)
                         {
-                            a = (int)ItemListData.listGuDongInStorage[i].JunJia;
-                            junjiaText.GetComponent<Text>().text = a.ToString();
+                            junjiaText.GetComponent<Text>().text = ((int)ItemListData.listGuDongInStorage[i].JunJia).ToString();
                         }
                         else
                         {
-                            junjiaText.GetComponent<Text>().text = 0.ToString();
+                            junjiaText.GetComponent<Text>().text = "0";
                         }
                     }
                 }
